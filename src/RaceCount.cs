@@ -101,7 +101,7 @@ public class RaceCount : Photon.MonoBehaviour {
 	/// after 10 seconds freezes the game.
 	/// </summary>
 	IEnumerator MyMethod(){
-		if (Application.loadedLevel.Equals ("Offlien_Mood")) {
+		if (Application.loadedLevelName.Equals ("Offlien_Mood")) {
 			print ("in offline");
 			// A drift label such as "1200X3" splits on "X", space or "." and keeps the first
 			// token, so 1200 is parsed. A label that starts with one of these separators gives an
@@ -199,13 +199,13 @@ public class RaceCount : Photon.MonoBehaviour {
 			loop = "loop1";
 		}
 		// A collision shows one random message for 1 second. Random.Range with int bounds excludes
-		// the upper bound, so only indices 0 to 7 are ever chosen.
+		// the upper bound, so the bound is the number of messages.
 		if (other.gameObject.tag == "COL" && other.gameObject.tag != "CAR") {
 			Debug.Log ("is COL");    
 			FainshRace.enabled = true;    
 			FainshRace.fontSize = 90;    
 			FainshRace.color = Color.red;
-			FainshRace.text = random_state [Random.Range (0, 8)];
+			FainshRace.text = random_state [Random.Range (0, 10)];
 			StartCoroutine (MyMethod1 ());
 		} else if (other.gameObject.tag == "chack2") {
 			// The chack2 trigger changes loop only when chack1 set "loop1" first. If chack1 was

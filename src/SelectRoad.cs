@@ -37,7 +37,7 @@ public class SelectRoad : MonoBehaviour {
 
 
 	public void heyzap_voide_show(){
-
+		show_unity_ads ();
 	}
 		
 
@@ -257,9 +257,8 @@ public class SelectRoad : MonoBehaviour {
 	}
 	public void Next(){
 
-		// The guard still lets count_road reach 9 from 8. At 9 no branch matches, so the images
-		// and labels stay as they were.
-		if (count_road <= 8) {
+		// Next stops at road 8.
+		if (count_road < 8) {
 			count_road ++;
 				}
 			
@@ -302,8 +301,8 @@ public class SelectRoad : MonoBehaviour {
 		}
 	}
 	public void Back(){
-		// The guard lets count_road go down to -1. From 0 and below no branch matches.
-		if (count_road >= 0 ) {
+		// Back stops at road 1.
+		if (count_road > 1 ) {
 		count_road --;
 		}
 		
