@@ -79,9 +79,9 @@ public class RaceCount : Photon.MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This adds the current value of Drift_text1 to the saved money on every frame, so
-		// int.Parse throws if that label ever holds more than plain digits.
-		PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + int.Parse(Drift_text1.text));
+		// This adds the score on Drift_text1, its first token as MyMethod reads it, to the saved
+		// money on every frame.
+		PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + int.Parse(Drift_text1.text.Split (new string[]{ "X", " ", "." }, System.StringSplitOptions.None) [0]));
 	}
 	/// <summary>
 	/// After 30 seconds this forces drift values 900 and 9000 and then runs the result sequence.
@@ -144,7 +144,7 @@ public class RaceCount : Photon.MonoBehaviour {
 				
 				FainshRace.text = "ﺐﻨﺷﺎﻳ ﺕﺰﻓ ﺪﻘﻟ\n" + Drift_text1.text;
 				Home_button.SetActive (true);
-				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + int.Parse (Drift_text1.text));
+				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + drift1_int);
 
 			} else {
 				
@@ -167,7 +167,7 @@ public class RaceCount : Photon.MonoBehaviour {
 				
 				FainshRace.text = "ﺐﻨﺷﺎﻳ ﺕﺰﻓ ﺪﻘﻟ\n" + Drift_text1.text+"  "+Name.text;
 				FainshRace.fontSize = 60;
-				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + int.Parse (Drift_text1.text));
+				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + drift1_int);
 				temp_f.a =180;
 				temp_f = Color.red;   
 				temp_f.a =180;
@@ -177,7 +177,7 @@ public class RaceCount : Photon.MonoBehaviour {
 				
 				FainshRace.text = "ﺐﻨﺷﺎﻳ ﺕﺰﻓ ﺪﻘﻟ\n" + Drift_text1.text+"  "+Name1.text;
 				FainshRace.fontSize = 60;
-				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + int.Parse (Drift_text1.text));
+				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + drift1_int);
 				temp_f.a =180;
 				temp_f = Color.red;   
 				temp_f.a =180;
@@ -208,9 +208,8 @@ public class RaceCount : Photon.MonoBehaviour {
 			FainshRace.text = random_state [Random.Range (0, 10)];
 			StartCoroutine (MyMethod1 ());
 		} else if (other.gameObject.tag == "chack2") {
-			// The chack2 trigger changes loop only when chack1 set "loop1" first. If chack1 was
-			// never touched, loop is null and Equals throws.
-			if (loop.Equals ("loop1")) {
+			// The chack2 trigger changes loop only when chack1 set "loop1" first.
+			if (loop == "loop1") {
 				loop = "loop2";
 				
 			}
@@ -232,14 +231,13 @@ public class RaceCount : Photon.MonoBehaviour {
 	private Color temp_f ;
 	/// <summary>
 	/// Each call toggles both flasher lights. If flasher1 is not set yet, the lights are copied
-	/// from the RaceCount on carcontrol's object and the method calls itself again.
+	/// from the RaceCount on carcontrol's object and, if it has them, the method calls itself again.
 	/// </summary>
 	public void finashRihhtnow(){
 		if (flasher1 == null) {
-			// If the copied flasher1 is also null, the method keeps recursing without end.
 			flasher1 = carcontrol.gameObject.GetComponent<RaceCount>().flasher1;
 			flasher2 = carcontrol.gameObject.GetComponent<RaceCount>().flasher2;
-			finashRihhtnow();
+			if (flasher1 != null) finashRihhtnow();
 		} else {
 			if (flasher_state == 0) {
 				

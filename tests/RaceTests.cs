@@ -74,12 +74,14 @@ public class RaceTests {
 		Assert.True (scene.banner.enabled);
 	}
 
-	[Fact]
-	public void AWinPaysTheDriftScore () {
+	[Theory]
+	[InlineData ("900")]
+	[InlineData ("900X2")]
+	public void AWinPaysTheDriftScore (string player) {
 		RaceScene scene = Race ();
-		scene.Score ("900", "500", "800", "100");
+		scene.Score (player, "500", "800", "100");
 		Cross (scene, 6);
-		Assert.EndsWith ("\n900", scene.banner.text);
+		Assert.EndsWith ("\n" + player, scene.banner.text);
 		Assert.True (scene.image.enabled);
 		Assert.True (scene.car.Home_button.activeSelf);
 		Assert.False (scene.car.Restart_button.activeSelf);
@@ -137,10 +139,12 @@ public class RaceTests {
 		Assert.False (scene.banner.enabled);
 	}
 
-	[Fact]
-	public void ThePlayersDriftScoreIsAddedToMoneyEachFrame () {
+	[Theory]
+	[InlineData ("250")]
+	[InlineData ("250X2")]
+	public void ThePlayersDriftScoreIsAddedToMoneyEachFrame (string player) {
 		RaceScene scene = Race ();
-		scene.Score ("250", "0", "0", "0");
+		scene.Score (player, "0", "0", "0");
 		Frames.Step (0.1f);
 		Frames.Step (0.1f);
 		Assert.Equal (500, PlayerPrefs.GetInt ("money"));
@@ -155,5 +159,7 @@ public class RaceTests {
 		Assert.True (scene.light1.enabled && scene.light2.enabled);
 		other.finashRihhtnow ();
 		Assert.False (scene.light1.enabled || scene.light2.enabled);
+		// An online race has no lights: nothing flashes, and the call returns.
+		Race ("online race").car.finashRihhtnow ();
 	}
 }
