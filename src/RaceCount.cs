@@ -79,20 +79,20 @@ public class RaceCount : Photon.MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This adds the score on Drift_text1, its first token as MyMethod reads it, to the saved
+		// This adds the score on Drift_text1, its first token as ShowResult reads it, to the saved
 		// money on every frame.
 		PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + int.Parse(Drift_text1.text.Split (new string[]{ "X", " ", "." }, System.StringSplitOptions.None) [0]));
 	}
 	/// <summary>
 	/// After 30 seconds this forces drift values 900 and 9000 and then runs the result sequence.
 	/// </summary>
-	IEnumerator MyMethod2(){
+	IEnumerator ForceResult(){
 		yield return new WaitForSeconds (30);
 		drift1_int = 900;
 		drift4_int = 9000;
-		StartCoroutine (MyMethod());
+		StartCoroutine (ShowResult());
 	}
-	IEnumerator MyMethod1(){
+	IEnumerator HideMessage(){
 		yield return new WaitForSeconds (1);
 		FainshRace.enabled = false;
 	}
@@ -100,7 +100,7 @@ public class RaceCount : Photon.MonoBehaviour {
 	/// This shows the result banner, pays the reward on a win, plays the finish animation, and
 	/// after 10 seconds freezes the game.
 	/// </summary>
-	IEnumerator MyMethod(){
+	IEnumerator ShowResult(){
 		if (Application.loadedLevelName.Equals ("Offlien_Mood")) {
 			print ("in offline");
 			// A drift label such as "1200X3" splits on "X", space or "." and keeps the first
@@ -206,7 +206,7 @@ public class RaceCount : Photon.MonoBehaviour {
 			FainshRace.fontSize = 90;    
 			FainshRace.color = Color.red;
 			FainshRace.text = random_state [Random.Range (0, 10)];
-			StartCoroutine (MyMethod1 ());
+			StartCoroutine (HideMessage ());
 		} else if (other.gameObject.tag == "chack2") {
 			// The chack2 trigger changes loop only when chack1 set "loop1" first.
 			if (loop == "loop1") {
@@ -223,7 +223,7 @@ public class RaceCount : Photon.MonoBehaviour {
 				
 			} else if (x == 6) {
 				
-				StartCoroutine (MyMethod ());
+				StartCoroutine (ShowResult ());
 				
 			}
 		}

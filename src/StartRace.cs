@@ -12,7 +12,7 @@ public class StartRace : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		Race.text = "1";
-		StartCoroutine ("MyMethod");
+		StartCoroutine ("Countdown");
 	}
 	
 	// Update is called once per frame
@@ -21,7 +21,7 @@ public class StartRace : MonoBehaviour {
 	
 	}
 
-	IEnumerator MyMethod() {
+	IEnumerator Countdown() {
 		
 	Race.text = "1";         
 		yield return new WaitForSeconds(1);
