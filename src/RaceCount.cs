@@ -11,10 +11,10 @@ public class RaceCount : Photon.MonoBehaviour {
 	public Image FainshRaceIMG;
 	public Light flasher1;
 	public Light flasher2;
-	private int x;
+	private int crossings;
 	private int Light_state;
 	public RCCCarControllerV2 carcontrol;
-	private string[] random_state = new string[] {
+	private string[] collision_messages = new string[] {
 		"ﺐﻴﻌﻟﺍ ﻙﺍﺍﺍﺪﻋ",
 		"ﺐﻨﻨﻨﺷ",
 		" ﺮﻄﺑ ﺮﻄﺷ",
@@ -72,7 +72,7 @@ public class RaceCount : Photon.MonoBehaviour {
 		FainshRaceIMG.enabled = false;
 		// The banner image's starting colour is kept here so the result code can change the tint
 		// and alpha.
-		temp_f = FainshRaceIMG.color;
+		banner_color = FainshRaceIMG.color;
 		flasher1.enabled = false;
 		flasher2.enabled = false;    
 	}
@@ -129,9 +129,7 @@ public class RaceCount : Photon.MonoBehaviour {
 		
 		// The clip length is only logged. The wait after Play below is fixed and does not depend
 		// on it.
-		float temp = aim.clip.length;
-		
-		Debug.Log (temp + "the time aim");
+		Debug.Log (aim.clip.length + "the time aim");
 		FainshRace.enabled = true;  
 		FainshRaceIMG.enabled = true;  
 		race.text = string.Empty;
@@ -153,10 +151,10 @@ public class RaceCount : Photon.MonoBehaviour {
 				Home_button.SetActive (true);
 				// The alpha set before the Color.red assignment is overwritten, so only the second
 				// alpha setting takes effect.
-				temp_f.a =180;
-				temp_f = Color.red;   
-				temp_f.a =180;
-				FainshRaceIMG.color = temp_f;
+				banner_color.a =180;
+				banner_color = Color.red;   
+				banner_color.a =180;
+				FainshRaceIMG.color = banner_color;
 				
 			}
 		} else {
@@ -168,20 +166,20 @@ public class RaceCount : Photon.MonoBehaviour {
 				FainshRace.text = "ﺐﻨﺷﺎﻳ ﺕﺰﻓ ﺪﻘﻟ\n" + Drift_text1.text+"  "+Name.text;
 				FainshRace.fontSize = 60;
 				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + drift1_int);
-				temp_f.a =180;
-				temp_f = Color.red;   
-				temp_f.a =180;
-				FainshRaceIMG.color = temp_f;
+				banner_color.a =180;
+				banner_color = Color.red;   
+				banner_color.a =180;
+				FainshRaceIMG.color = banner_color;
 				
 			}else if(drift1_int<drift4_int){
 				
 				FainshRace.text = "ﺐﻨﺷﺎﻳ ﺕﺰﻓ ﺪﻘﻟ\n" + Drift_text1.text+"  "+Name1.text;
 				FainshRace.fontSize = 60;
 				PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + drift1_int);
-				temp_f.a =180;
-				temp_f = Color.red;   
-				temp_f.a =180;
-				FainshRaceIMG.color = temp_f;
+				banner_color.a =180;
+				banner_color = Color.red;   
+				banner_color.a =180;
+				FainshRaceIMG.color = banner_color;
 			}
 			
 		}
@@ -205,7 +203,7 @@ public class RaceCount : Photon.MonoBehaviour {
 			FainshRace.enabled = true;    
 			FainshRace.fontSize = 90;    
 			FainshRace.color = Color.red;
-			FainshRace.text = random_state [Random.Range (0, 10)];
+			FainshRace.text = collision_messages [Random.Range (0, collision_messages.Length)];
 			StartCoroutine (HideMessage ());
 		} else if (other.gameObject.tag == "chack2") {
 			// The chack2 trigger changes loop only when chack1 set "loop1" first.
@@ -217,18 +215,18 @@ public class RaceCount : Photon.MonoBehaviour {
 		} else if (other.gameObject.tag == "StartAndEnd") {
 			// Each StartAndEnd crossing is counted. The 3rd crossing shows the second lap, and the
 			// 6th starts the result sequence.
-			x++;
-			if (x == 3) {
+			crossings++;
+			if (crossings == 3) {
 				Loop_text.text = "2/2";
 				
-			} else if (x == 6) {
+			} else if (crossings == 6) {
 				
 				StartCoroutine (ShowResult ());
 				
 			}
 		}
 	}
-	private Color temp_f ;
+	private Color banner_color ;
 	/// <summary>
 	/// Each call toggles both flasher lights. If flasher1 is not set yet, the lights are copied
 	/// from the RaceCount on carcontrol's object and, if it has them, the method calls itself again.

@@ -10,7 +10,7 @@ public class cul_Aracvment : MonoBehaviour {
 	public Text Race;
 	private string[] d1, d2, d3, d4;
 	private RectTransform pos1 ;
-	private float tempd_y;
+	private float drift_text2_y;
 	private int drift1_int;
 	private int drift2_int;
 	private int drift3_int;
@@ -25,7 +25,7 @@ public class cul_Aracvment : MonoBehaviour {
 		Drift_text3 = GameObject.FindWithTag ("TextDrift2").GetComponent<Text> ();
 		Drift_text4 = GameObject.FindWithTag ("TextDrift3").GetComponent<Text> ();
 		// The original y of label 2 is kept, but nothing else in this class reads it.
-		tempd_y = Drift_text2.rectTransform.anchoredPosition.y;
+		drift_text2_y = Drift_text2.rectTransform.anchoredPosition.y;
 	}
 	
 	// Update is called once per frame
